@@ -1,0 +1,8 @@
+namespace zalroTec
+{
+	public class DuplicateItems
+	{
+		/// <summary>The duplicate file's path.</summary>
+		public string messageInfo { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace zalroTec
+{
+	public class sourceFileList
+	{
+		public List<clsFolderList> FolderList { get; set; }
+	}
+}

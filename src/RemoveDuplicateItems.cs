@@ -230,6 +230,7 @@ namespace zalroTec
 						treeView1.Enabled = false;
 						button1.Enabled = false;
 						bw = new BackgroundWorker();
+						bw.WorkerSupportsCancellation = true;
 						bw.DoWork += DuplicateRemoverItemsdoWorker;
 						bw.RunWorkerAsync();
 						// The worker marshals every UI update through Invoke, which waits for this

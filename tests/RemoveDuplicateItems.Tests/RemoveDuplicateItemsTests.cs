@@ -204,5 +204,37 @@ namespace zalroTec.Tests
 			Assert.Equal(new[] { "a.eml" }, Files("Inbox"));
 			Assert.NotEqual("Completed", Get<Button>("button1").Text);
 		}
+
+		[Fact]
+		public void Cancel_WithoutRun_ClosesDialog()
+		{
+			Open();
+			Get<Button>("button3").PerformClick();
+			Assert.True(form.IsDisposed);
+		}
+
+		[Fact]
+		public void Cancel_DuringRun_StopsAfterCurrentFileAndClosesDialog()
+		{
+			clsFolderList inbox = AddFolder("Inbox", Enumerable.Range(0, 2000).Select(i => i + ".eml").ToArray());
+			Open();
+			Get<RadioButton>("radioButton3").Checked = true;
+			Label status = Get<Label>("prstatus");
+			bool clicked = false;
+
+			Start(delegate
+			{
+				if (!clicked && status.Text.StartsWith("Please wait removing duplicate items"))
+				{
+					clicked = true;
+					Get<Button>("button3").PerformClick();
+				}
+			});
+
+			Assert.True(clicked);
+			Assert.True(form.IsDisposed);
+			Assert.NotEmpty(Files("Inbox"));
+			Assert.Equal(2000, inbox.duplicateItems.Count);
+		}
 	}
 }

@@ -338,6 +338,7 @@ namespace zalroTec
 											try
 											{
 												string movingpath = "";
+												bool itemfailed = false;
 												duplicateItems = folderList.duplicateItems;
 												{
 													if (radioButtonMove.Checked)
@@ -385,13 +386,17 @@ namespace zalroTec
 																				else
 																				{
 																					// A file that is already gone is skipped. A failed
-																					// move or delete is passed over and the counter
-																					// still advances.
+																					// move or delete is noted as an error and the
+																					// counter still advances.
 																					if (File.Exists(filename.messageInfo))
 																						File.Delete(filename.messageInfo);
 																				}
 																			}
-																			catch (Exception) { }
+																			catch (Exception)
+																			{
+																				errorfound = true;
+																				itemfailed = true;
+																			}
 																			if (button3.InvokeRequired)
 																			{
 																				button3.Invoke(new MethodInvoker(() =>
@@ -435,10 +440,10 @@ namespace zalroTec
 													catch
 													{ }
 												}
-												// A folder interrupted by abort keeps its duplicate
-												// list. Only a fully processed folder has its list
-												// cleared.
-												if (abort_process == false)
+												// A folder interrupted by abort, or with an item
+												// that failed, keeps its duplicate list. Only a
+												// fully processed folder has its list cleared.
+												if (abort_process == false && itemfailed == false)
 													folderList.duplicateItems = null;
 											}
 											catch
@@ -452,12 +457,12 @@ namespace zalroTec
 							{
 								button3.Invoke(new MethodInvoker(() =>
 								{
-									prstatus.Text = "completed";
+									prstatus.Text = errorfound ? "Error - Unable to remove some duplicate items" : "completed";
 								}
 								));
 							}
 							else
-								prstatus.Text = "completed";
+								prstatus.Text = errorfound ? "Error - Unable to remove some duplicate items" : "completed";
 						}
 					}
 				}
@@ -476,22 +481,33 @@ namespace zalroTec
 						prstatus.Text = "Error - Unable to open File";
 				}
 			}
-			// Runs on every path, including after abort or error.
+			// Runs on every path. An error is shown as the status tells it, and an abort shows no
+			// message.
 			if (button3.InvokeRequired)
 			{
 				button3.Invoke(new MethodInvoker(() =>
 				{
 					button3.Enabled = true;
-					prstatus.Text = "Duplicate delete process has been completed";
-					MessageBox.Show("Duplicate delete process has been completed", pd.pd_title);
+					if (errorfound)
+						MessageBox.Show(prstatus.Text, pd.pd_title);
+					else if (abort_process == false)
+					{
+						prstatus.Text = "Duplicate delete process has been completed";
+						MessageBox.Show("Duplicate delete process has been completed", pd.pd_title);
+					}
 				}
 				));
 			}
 			else
 			{
 				button3.Enabled = true;
-				prstatus.Text = "Duplicate delete process has been completed";
-				MessageBox.Show("Duplicate delete process has been completed", pd.pd_title);
+				if (errorfound)
+					MessageBox.Show(prstatus.Text, pd.pd_title);
+				else if (abort_process == false)
+				{
+					prstatus.Text = "Duplicate delete process has been completed";
+					MessageBox.Show("Duplicate delete process has been completed", pd.pd_title);
+				}
 			}
 		}
 

@@ -179,14 +179,14 @@ namespace zalroTec
 		/// Sets every descendant to ischecked. The return value is always false, so the method is
 		/// used only for that side effect.
 		/// </summary>
-		private bool HasCheckedChildNodes(TreeNode node, bool ischecked)
+		private bool SetChildNodesChecked(TreeNode node, bool ischecked)
 		{
 			if (node.Nodes.Count == 0) return false;
 			foreach (TreeNode childNode in node.Nodes)
 			{
 				// Each assignment raises AfterCheck again for that child.
 				childNode.Checked = ischecked;
-				if (HasCheckedChildNodes(childNode, ischecked)) return true;
+				if (SetChildNodesChecked(childNode, ischecked)) return true;
 			}
 			return false;
 		}
@@ -195,9 +195,9 @@ namespace zalroTec
 		{
 			treeView1.Invoke(new MethodInvoker(() => { treeView1.BeginUpdate(); }));
 			if (e.Node.Checked == true)
-				HasCheckedChildNodes(e.Node, true);
+				SetChildNodesChecked(e.Node, true);
 			else
-				HasCheckedChildNodes(e.Node, false);
+				SetChildNodesChecked(e.Node, false);
 			treeView1.Invoke(new MethodInvoker(() => { treeView1.EndUpdate(); }));
 		}
 

@@ -33,7 +33,7 @@ namespace zalroTec
 
 		private void RemoveDuplicateItems_Load(object sender, EventArgs e)
 		{
-			buildOutlookPSTFolderTree();
+			buildFolderTree();
 		}
 
 		private int GetImageIndex(string FolderName, string FolderClass)
@@ -117,25 +117,25 @@ namespace zalroTec
 			return ImageIndex;
 		}
 
-		private void buildOutlookPSTFolderTree()
+		private void buildFolderTree()
 		{
 			int ImageIndex = 10;
 			TreeNode mainNode = treeView1.Nodes.Add(EMLFilePath, EMLFilePath, ImageIndex, ImageIndex);
 			mainNode.Checked = true;
-			char type = '\\';
+			char separator = '\\';
 			if (FolderList != null)
 			{
 				foreach (var folder in FolderList)
 				{
-					string filename = "";
+					string nodeKey = "";
 					TreeNode foldernode = null;
 					string folderPath = folder.FullPath;
 					folderPath = folderPath.Replace(EMLFilePath, "");
 					if (folderPath != null)
 					{
 						folderPath = folderPath.Replace(mainNode.Text, "");
-						string[] arr = folderPath.Split(type);
-						foreach (string value in arr)
+						string[] segments = folderPath.Split(separator);
+						foreach (string value in segments)
 						{
 							if (value != "")
 							{
@@ -143,21 +143,21 @@ namespace zalroTec
 								// backslash, such as "Inbox\Sub\". Find then matches the same
 								// folder across entries, while equal names under different parents
 								// stay separate nodes.
-								filename = filename + value + type;
+								nodeKey = nodeKey + value + separator;
 								// The segment name is also passed as the folder class, so class
 								// matching only sees text within the name.
 								ImageIndex = GetImageIndex(value, value);
-								TreeNode[] foundnodes = mainNode.Nodes.Find(filename, true);
+								TreeNode[] foundnodes = mainNode.Nodes.Find(nodeKey, true);
 								if (foundnodes.Length == 0)
 								{
 									if (foldernode == null)
 									{
-										foldernode = mainNode.Nodes.Add(filename, value, ImageIndex, ImageIndex);
+										foldernode = mainNode.Nodes.Add(nodeKey, value, ImageIndex, ImageIndex);
 										foldernode.Checked = true;
 									}
 									else
 									{
-										foldernode = foldernode.Nodes.Add(filename, value, ImageIndex, ImageIndex);
+										foldernode = foldernode.Nodes.Add(nodeKey, value, ImageIndex, ImageIndex);
 										foldernode.Checked = true;
 									}
 								}

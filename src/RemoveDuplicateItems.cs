@@ -367,10 +367,10 @@ namespace zalroTec
 															{
 																int i = 0;
 																int counter = duplicateItems.Count();
-																foreach (var filename in duplicateItems)
+																foreach (var duplicateItem in duplicateItems)
 																{
 																	i += 1;
-																	string filepath = filename.messageInfo;
+																	string filepath = duplicateItem.messageInfo;
 																	try
 																	{
 																		{
@@ -388,8 +388,8 @@ namespace zalroTec
 																					// A file that is already gone is skipped. A failed
 																					// move or delete is noted as an error and the
 																					// counter still advances.
-																					if (File.Exists(filename.messageInfo))
-																						File.Delete(filename.messageInfo);
+																					if (File.Exists(filepath))
+																						File.Delete(filepath);
 																				}
 																			}
 																			catch (Exception)

@@ -366,7 +366,7 @@ namespace zalroTec
 															if (duplicateItems.Count() > 0)
 															{
 																int i = 0;
-																int counter = duplicateItems.Count();
+																int count = duplicateItems.Count();
 																foreach (var duplicateItem in duplicateItems)
 																{
 																	i += 1;
@@ -403,7 +403,7 @@ namespace zalroTec
 																				{
 																					if (filepath != null)
 																					{
-																						prstatus.Text = "Please wait removing duplicate items : " + i + "/" + counter;
+																						prstatus.Text = "Please wait removing duplicate items : " + i + "/" + count;
 																						prstatus.Refresh();
 																					}
 																					try
@@ -418,7 +418,7 @@ namespace zalroTec
 																			{
 																				if (filepath != null)
 																				{
-																					prstatus.Text = "Please wait removing duplicate items : " + i + "/" + counter;
+																					prstatus.Text = "Please wait removing duplicate items : " + i + "/" + count;
 																					prstatus.Refresh();
 																				}
 																				try
